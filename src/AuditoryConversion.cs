@@ -21,6 +21,15 @@ namespace Jalnora.Security.API {
 		/// </summary>
 		private static CursorDef[] def ;
 
+		public Cursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				 new ForEachCursor(def[0])
+				,new UpdateCursor(def[1])
+			};
+		}
+
 		private void cursorDefinitions( )
 		{
 			if ( def == null )

@@ -1,4 +1,8 @@
 using GeneXus;
+using GeneXus.Cache;
+using GeneXus.Data;
+using GeneXus.Data.NTier;
+using GeneXus.Data.NTier.ADO;
 using GeneXus.Reorg;
 using System;
 namespace Jalnora.Security.API {
@@ -889,6 +893,87 @@ namespace Jalnora.Security.API {
 
       protected void CloseOpenCursors( )
       {
+      }
+
+   }
+
+   /// <summary>
+   /// Cursors 0 to 6 count the rows of the seven tables, 7 looks a table up in HANA's catalog and 8
+   /// a column; each is named after the buffers that reorg.initialize registers for it.
+   /// </summary>
+   public class reorg__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public Cursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new ForEachCursor(def[0])
+         ,new ForEachCursor(def[1])
+         ,new ForEachCursor(def[2])
+         ,new ForEachCursor(def[3])
+         ,new ForEachCursor(def[4])
+         ,new ForEachCursor(def[5])
+         ,new ForEachCursor(def[6])
+         ,new ForEachCursor(def[7])
+         ,new ForEachCursor(def[8])
+       };
+      }
+
+      private static CursorDef[] def ;
+
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            Object[] ImplDefParms ;
+            ImplDefParms = new Object[] {};
+            Object[] prmP00089 ;
+            prmP00089 = new Object[] {new ParDef("?sTableName", GXType.Char, 256, 0) ,new ParDef("?sMySchemaName", GXType.Char, 256, 0) };
+            Object[] prmP000910 ;
+            prmP000910 = new Object[] {new ParDef("?sTableName", GXType.Char, 256, 0) ,new ParDef("?sMySchemaName", GXType.Char, 256, 0) ,new ParDef("?sMyColumnName", GXType.Char, 256, 0) };
+            def= new CursorDef[] {
+                new CursorDef("P00012", "SELECT COUNT(*) FROM \"SESSION\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00023", "SELECT COUNT(*) FROM \"SESSIONHISTORY\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00034", "SELECT COUNT(*) FROM \"AUDITORY\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00045", "SELECT COUNT(*) FROM \"APPLICATION\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00056", "SELECT COUNT(*) FROM \"USER\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00067", "SELECT COUNT(*) FROM \"APPAUTHREQ\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00078", "SELECT COUNT(*) FROM \"APPMENUOPTION\" ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,ImplDefParms, 1,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P00089", "SELECT TABLE_NAME, SCHEMA_NAME FROM SYS.TABLES WHERE TABLE_NAME = ? AND SCHEMA_NAME = ? ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP00089, 100,GxCacheFrequency.OFF ,true,false )
+               ,new CursorDef("P000910", "SELECT TABLE_NAME, SCHEMA_NAME, COLUMN_NAME FROM SYS.TABLE_COLUMNS WHERE TABLE_NAME = ? AND SCHEMA_NAME = ? AND COLUMN_NAME = ? ", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP000910, 100,GxCacheFrequency.OFF ,true,false )
+            };
+         }
+      }
+
+      /// <summary>
+      /// Fills exactly the slots that reorg.initialize registers: one count for each of cursors 0
+      /// to 6, the names for 7 and 8, and no wasNull flags.
+      /// </summary>
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+               case 1 :
+               case 2 :
+               case 3 :
+               case 4 :
+               case 5 :
+               case 6 :
+                  ((int[]) buf[0])[0] = rslt.getInt(1);
+                  return;
+               case 7 :
+                  ((string[]) buf[0])[0] = rslt.getString(1, 256);
+                  ((string[]) buf[1])[0] = rslt.getString(2, 256);
+                  return;
+               case 8 :
+                  ((string[]) buf[0])[0] = rslt.getString(1, 256);
+                  ((string[]) buf[1])[0] = rslt.getString(2, 256);
+                  ((string[]) buf[2])[0] = rslt.getString(3, 256);
+                  return;
+         }
       }
 
    }
