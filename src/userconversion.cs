@@ -72,7 +72,7 @@ namespace Jalnora.Security.API {
 			}
 			catch (Exception e)
 			{
-				GXUtil.SaveToEventLog("GeneXus X Evolution 2 U5 HF", e);
+				GXUtil.SaveToEventLog("Jalnora.Security.API", e);
 				throw;
 			}
 		}
