@@ -51,6 +51,24 @@ namespace Tests
       }
 
       [Fact]
+      public void A_submitted_conversion_copies_the_rows_and_leaves_its_caller_running()
+      {
+         using var db = new SampleDatabase();
+         db.Execute("CREATE TABLE \"GXA0110\" (LIKE \"AUDITORY\"); ALTER TABLE \"GXA0110\" ADD \"AUDACTIONKEYGUID1\" VARCHAR(40), ADD \"AUDACTIONKEYGUID2\" VARCHAR(40), ADD \"AUDACTIONKEYCHAR1\" VARCHAR(254)");
+         GeneXus.Config.FileName = db.Settings;
+         var context = new GeneXus.Application.GxContext();
+         GeneXus.Data.NTier.DataStoreUtil.LoadDataStores(context);
+
+         new Jalnora.Security.API.auditoryconversion(context).executeSubmit();
+
+         // The copy ends its run right after its last insert; were that to end this process, no test would pass.
+         for ( int wait = 0; wait < 100 && db.Lines("SELECT count(*) FROM \"GXA0110\"")[0] != "2"; wait++ )
+            System.Threading.Thread.Sleep(100);
+         System.Threading.Thread.Sleep(1000);
+         Assert.Equal(new[] { "2" }, db.Lines("SELECT count(*) FROM \"GXA0110\""));
+      }
+
+      [Fact]
       public void Record_counts_only_prints_the_counts_and_changes_nothing()
       {
          using var db = new SampleDatabase();

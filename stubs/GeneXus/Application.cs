@@ -40,9 +40,11 @@ namespace GeneXus.Application
       // Nothing here has a user interface, so there is no theme to apply.
       public void SetDefaultTheme( string theme ) { }
 
-      // The submitted copy has loaded its own data stores from the same settings file; there is
-      // nothing else to take over from the caller.
-      public void SetSubmitInitialConfig( IGxContext caller ) { }
+      // The submitted copy has loaded its own data stores from the same settings file; it runs
+      // beside its caller, so its end must not end the caller's process.
+      internal bool Submitted;
+
+      public void SetSubmitInitialConfig( IGxContext caller ) { Submitted = true; }
 
       public void CloseConnections( )
       {

@@ -20,10 +20,10 @@ namespace GeneXus.Procedure
       public virtual void initialize( ) { }
       public virtual void cleanup( ) { }
 
-      /// <summary>A program run on its own ends here; a nested call goes back to its caller.</summary>
+      /// <summary>A program run on its own ends here; a nested or submitted call goes back to its caller.</summary>
       public void ExitApp( )
       {
-         if ( IsMain )
+         if ( IsMain && ! ((GxContext)context).Submitted )
             Environment.Exit(context.Gx_err);
       }
 
