@@ -195,13 +195,10 @@ namespace Jalnora.Security.API {
 				nV13AudActPreDet = false;
 				AV14AudActCurDet = A657AudActCurDet;
 				nV14AudActCurDet = false;
-				// The flag is set false and then true, so the later assignment wins. Both GUID
-				// keys are sent with the flag set and an empty string alongside it.
+				// Both GUID keys are sent with the flag set and an empty string alongside it.
 				AV15AudActionKeyGUID1 = "";
-				nV15AudActionKeyGUID1 = false;
 				nV15AudActionKeyGUID1 = true;
 				AV16AudActionKeyGUID2 = "";
-				nV16AudActionKeyGUID2 = false;
 				nV16AudActionKeyGUID2 = true;
 				// The character key gets a "*" with the flag false, so every converted row carries
 				// a non-null value there.
