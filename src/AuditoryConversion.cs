@@ -254,7 +254,6 @@ namespace Jalnora.Security.API {
 		/// </summary>
 		public override void initialize( )
 		{
-			scmdbuf = "";
 			AUDITORYCO2_A657AudActCurDet = new string[] {""} ;
 			AUDITORYCO2_A656AudActPreDet = new string[] {""} ;
 			AUDITORYCO2_A655AudActKey4 = new long[1] ;
@@ -311,11 +310,9 @@ namespace Jalnora.Security.API {
 		private int A648AudSesRepId ;
 		private int A647AudId ;
 		private int A1RepId ;
-		private int GIGXA0110 ;
 		private int AV2RepId ;
 		private int AV3AudId ;
 		private int AV4AudSesRepId ;
-		private string scmdbuf ;
 		private string A651AudPgmName ;
 		private string A649AudSesToken ;
 		private string AV5AudSesToken ;

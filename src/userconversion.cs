@@ -278,7 +278,6 @@ namespace Jalnora.Security.API {
 		/// </summary>
 		public override void initialize( )
 		{
-			scmdbuf = "";
 			USERCONVER2_AUserIsDevice = new bool[] {false} ;
 			USERCONVER2_AUserDataReqCompleteKey = new string[] {""} ;
 			USERCONVER2_nUserDataReqCompleteKey = new bool[] {false} ;
@@ -597,7 +596,6 @@ namespace Jalnora.Security.API {
 		private bool nV43UserURLProf ;
 		private bool nV45UserDataReqCompleteKey ;
 		private bool nV47UserPwdEncryption ;
-		private string scmdbuf ;
 		private string Gx_emsg ;
 		private IGxDataStore dsGAM ;
 		private IGxDataStore dsDefault ;
